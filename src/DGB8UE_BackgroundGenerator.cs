@@ -1,0 +1,5 @@
+using UnityEngine;
+//--------------------------------------------------------------------------------------------------
+public class DGB8UE_BackgroundGenerator : DOLineLoopedMotionGenerateArea
+{
+}

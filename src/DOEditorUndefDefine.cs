@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no fields or behaviour of its own.
+/// </summary>
+public class DOEditorUndefDefine : MonoBehaviour
+{
+    public DOEditorUndefDefine()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+public enum EDOLocation
+{
+    /// <summary>
+    /// Serialized by position. Add new values at the end.
+    /// </summary>
+    WORLD,
+    LOCAL
+}

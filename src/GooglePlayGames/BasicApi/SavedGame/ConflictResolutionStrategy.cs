@@ -1,0 +1,9 @@
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+    public enum ConflictResolutionStrategy
+    {
+        UseLongestPlaytime,
+        UseOriginal,
+        UseUnmerged
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public interface IDOVersionControl
+{
+
+    #region Functions
+    
+    void GenerateVersions();
+  
+    #endregion
+
+}
