@@ -62,6 +62,12 @@ public class DGB8UE_Environment : MonoBehaviour
 			if (!_menuItems[i].isInit) _menuItems[i].Initialize();
 	}
 
+	public void InitializeEnemies()
+	{
+		for (int i = 0; i < _enemies.Length; ++i)
+			if (!_enemies[i].isInit) _enemies[i].Initialize();
+	}
+
 	/// <summary>
 	/// The same speed goes to every scroller and, as a coefficient, to every generated item still
 	/// alive.

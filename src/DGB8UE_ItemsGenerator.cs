@@ -22,7 +22,7 @@ public class DGB8UE_ItemsGenerator : MonoBehaviour,
 	[SerializeField] protected HashSet<DGB8UE_Item> _items = new HashSet<DGB8UE_Item>();
 
 	/// <summary>
-	/// Item types are handed out in turn: COIN, then KEY, wrapping at NUM.
+	/// Item types are handed out in turn: COIN, then KEY, wrapping at COUNT.
 	/// </summary>
 	protected EDGB8UE_ItemType __currentItemType = EDGB8UE_ItemType.COIN;
 
@@ -111,7 +111,7 @@ public class DGB8UE_ItemsGenerator : MonoBehaviour,
 		// Returns the current type and moves to the next; after KEY it wraps back to COIN.
 		EDGB8UE_ItemType curType = __currentItemType;
 		++__currentItemType;
-		if (__currentItemType >= EDGB8UE_ItemType.NUM) __currentItemType = EDGB8UE_ItemType.COIN;
+		if (__currentItemType >= EDGB8UE_ItemType.COUNT) __currentItemType = EDGB8UE_ItemType.COIN;
 		return curType;
 	}
 

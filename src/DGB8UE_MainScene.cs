@@ -130,6 +130,7 @@ public class DGB8UE_MainScene : MonoBehaviour, IDGB8UE_ScoreListener, IDGB8UE_Ga
     {
         _TryToShowInterstitial();
         _UpdateGooglePlayScore(game.score);
+        app.gifriz.CheckMission(game.score.score);
     }
 
     public void OnDeath(DGB8UE_Game game)

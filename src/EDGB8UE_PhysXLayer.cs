@@ -15,7 +15,8 @@ public enum EDGB8UE_PhysXLayer {
 	EMPTY = 12,
 	ITEM = 13,
 	PLAYER_WALL = 14,
-	DEACTIVE_PLAYER = 15
+	DEACTIVE_PLAYER = 15,
+	SLING = 16
 }	// enum EDGB8UE_PhysXLayer
 
 #endregion

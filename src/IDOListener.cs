@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of every listener interface
+/// </summary>
+public interface IDOListener
+{
+}
