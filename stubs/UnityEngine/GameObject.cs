@@ -63,6 +63,7 @@ namespace UnityEngine
                 foreach (Type req in r.types)
                     if (req != null && GetComponent(req) == null) AddComponent(req);
             Component c = Attach((Component)Activator.CreateInstance(type, true));
+            Serializer.FillDefaults(c);
             if (c is MonoBehaviour) Host.UpdateState((MonoBehaviour)c);
             return c;
         }

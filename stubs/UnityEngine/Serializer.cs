@@ -54,6 +54,28 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>
+        /// What Unity's serializer gives a new script: empty strings, arrays and lists, and new
+        /// [Serializable] objects in place of nulls.
+        /// </summary>
+        internal static void FillDefaults(object target, int depth = 0)
+        {
+            for (Type t = target.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if (!IsSerialized(f) || f.GetValue(target) != null || typeof(Object).IsAssignableFrom(ft) || ft.IsValueType) continue;
+                    if (ft == typeof(string)) f.SetValue(target, string.Empty);
+                    else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (depth < 7)
+                    {
+                        object value = Activator.CreateInstance(ft, true);
+                        if (!ft.IsGenericType) FillDefaults(value, depth + 1);
+                        f.SetValue(target, value);
+                    }
+                }
+        }
+
         static void CopyFields(object source, object target, Dictionary<Object, Object> map)
         {
             for (Type t = source.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
