@@ -31,14 +31,15 @@ public class DGB8UE_App : MonoBehaviour, IDGSplashScreenListener, IDOListener
     }
 
     /// <summary>
-    /// isInit is static, so only the first instance initializes and becomes i; later ones, such as
-    /// after a scene reload, skip it.
+    /// isInit is static, so only the first instance initializes and becomes i, kept across scene
+    /// loads; later ones, such as after a scene reload, skip it.
     /// </summary>
     protected virtual void Awake()
     {
         if (!isInit)
         {
             _instance = this;
+            DontDestroyOnLoad(gameObject);
             Initialize();
             // Set only after Initialize returns, so a throw there leaves isInit false.
             isInit = true;

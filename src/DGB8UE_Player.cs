@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 //------------------------------------------------------------------------------
 public class DGB8UE_Player : MonoBehaviour
@@ -14,6 +15,7 @@ public class DGB8UE_Player : MonoBehaviour
 	[SerializeField] protected Vector2 _bombSpeed = new Vector2(8.0f, 0.0f);
 
 	protected float _shotTimer;
+	protected HashSet<GameObject> _bombs = new HashSet<GameObject>();
 	protected Vector3 _startLocalPosition;
 
 	protected DGB8UE_PlayerObserved _listener = new DGB8UE_PlayerObserved();
@@ -63,6 +65,7 @@ public class DGB8UE_Player : MonoBehaviour
 	public void Shoot()
 	{
 		GameObject bomb = _bombFactory.Allocate();
+		_bombs.Add(bomb);
 		bomb.transform.position = _gun.position;
 		bomb.GetComponent<DGB8UE_PlayerBombPhysX>().Shoot(_bombSpeed, _bombFactory);
 		_listener.OnShooted(this);
@@ -105,8 +108,13 @@ public class DGB8UE_Player : MonoBehaviour
 		_listener.OnDead(this);
 	}
 
+	/// <summary>
+	/// Shots still in flight go back to their pool.
+	/// </summary>
 	public void Clear()
 	{
+		foreach (GameObject bomb in _bombs) _bombFactory.Free(bomb);
+		_bombs.Clear();
 		_face.Clear();
 		_physX.Clear();
 		_audio.Clear();

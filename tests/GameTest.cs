@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -38,4 +39,47 @@ public abstract class GameTest
     }
 
     protected static bool Logged(string text) { return Host.log.Any(l => l.Contains(text)); }
+
+    /// <summary>Starts the program as the example does and runs until the main menu shows.</summary>
+    protected static void Start()
+    {
+        Host.RegisterScene("splash", Scenes.BuildSplash);
+        Host.RegisterScene("main", Scenes.BuildMain);
+        Host.LoadScene("splash");
+        Host.Frames(60);
+    }
+
+    protected static DGB8UE_MainScene MainScene { get { return Object.FindObjectsOfType<DGB8UE_MainScene>()[0]; } }
+    protected static DGB8UE_Game Game { get { return MainScene.game; } }
+
+    /// <summary>Clicks the active button of that name and runs a frame.</summary>
+    protected static void Click(string name)
+    {
+        Object.FindObjectsOfType<Button>().First(b => b.name == name).onClick.Invoke();
+        Host.Frame();
+    }
+
+    protected static void Play()
+    {
+        Click("Play");
+        Host.Frames(3);
+    }
+
+    protected static bool Shown(string name) { return GameObject.Find(name) != null; }
+    protected static string Text(string name) { return Object.FindObjectsOfType<Text>().First(t => t.name == name).text; }
+
+    /// <summary>A value as the game saves it in a registry of that key.</summary>
+    protected static int Saved(string key)
+    {
+        var registry = Add<DOEncryptRegistry>(new GameObject("Registry"), "_registryName", key);
+        registry.Initialize();
+        return registry.GetInt();
+    }
+
+    protected static void Save(string key, int value)
+    {
+        var registry = Add<DOEncryptRegistry>(new GameObject("Registry"), "_registryName", key);
+        registry.Set(value);
+        registry.Save();
+    }
 }

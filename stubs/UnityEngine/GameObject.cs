@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
+        internal bool keepOnLoad;
 
         public int layer { get; set; }
         public Transform transform { get; private set; }

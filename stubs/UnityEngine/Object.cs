@@ -29,6 +29,13 @@ namespace UnityEngine
         /// <summary>Destroys the object at the end of the frame.</summary>
         public static void Destroy(Object obj) { Host.DestroyLater(obj); }
 
+        /// <summary>The root object of target is kept when another scene loads.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+            var go = target is Component ? ((Component)target).gameObject : (GameObject)target;
+            go.transform.root.gameObject.keepOnLoad = true;
+        }
+
         public static Object Instantiate(Object original) { return Serializer.Instantiate(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         { return Serializer.Instantiate(original, position, rotation); }

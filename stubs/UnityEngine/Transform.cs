@@ -55,6 +55,8 @@ namespace UnityEngine
             get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); }
         }
 
+        public Transform root { get { return parentValue == null ? this : parentValue.root; } }
+
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
