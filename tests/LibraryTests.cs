@@ -108,4 +108,26 @@ public class LibraryTests : GameTest, IDGB8UE_ItemsGeneratorItemListener, IDOGOM
         manager.ShowAd();
         Assert.Equal(new[] { 3, 2 }, new[] { first.shownNumber, second.shownNumber });
     }
+
+    [Fact]
+    public void BuilderLocationableAndAdmobManager()
+    {
+        var root = new GameObject("Root");
+        root.transform.position = new Vector3(5f, 0f, 0f);
+        var creator = root.Build<DOGOCreator>("Creator");
+        Assert.Equal(new Vector3(5f, 0f, 0f), creator.transform.position);
+        Assert.Same(creator.gameObject, root.Build<DOFunctionByKey>("Creator").gameObject);
+
+        var location = Add<DOLocationable>(creator.gameObject, "_location", EDOLocation.LOCAL);
+        location.SetPosition(new Vector3(1f, 2f, 0f));
+        Assert.Equal(new Vector3(6f, 2f, 0f), creator.transform.position);
+        location.location = EDOLocation.WORLD;
+        Assert.Equal(new Vector3(6f, 2f, 0f), location.GetPosition());
+        Assert.Equal(new Vector3(6f, 2f, 0f), location.ToWorldPoint(new Vector3(6f, 2f, 0f)));
+
+        var ads = Add<DOAdmobManager>(new GameObject("Ads"), "debug", true, "_count", 3);
+        ads.Initialize();
+        for (int i = 0; i < 7; ++i) ads.TryToShowInterstitial();
+        Assert.Equal(2, Host.log.Count(l => l == "DOAdmob: show interstitial!c"));
+    }
 }
