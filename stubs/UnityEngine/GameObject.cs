@@ -16,8 +16,6 @@ namespace UnityEngine
         public int layer { get; set; }
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A typeof(RectTransform) among the types makes the transform a RectTransform.</summary>
         public GameObject(string name, params Type[] types)
         {
@@ -76,9 +74,6 @@ namespace UnityEngine
             Host.components.Add(c);
             return c;
         }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
         /// <summary>Calls the method of that name, at any access level, on every script of this object.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)

@@ -51,7 +51,7 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         [SerializeField]
-        Vector2 _size = Vector2.one;
+        Vector2 _size = new Vector2(1f, 1f);
 
         public Vector2 size { get { return _size; } set { _size = value; } }
         internal override Vector2 boxSize { get { return _size; } }

@@ -6,7 +6,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -17,11 +16,9 @@ namespace UnityEngine
     {
         sealed class LocalUser : ILocalUser
         {
-            public bool authenticated { get; private set; }
             public void Authenticate(Action<bool> callback)
             {
                 Host.Print("Social: Authenticate");
-                authenticated = true;
                 callback(true);
             }
         }
