@@ -49,12 +49,14 @@ public class DOAdBuddiz : DOAdmob
             AdBuddizBinding.SetTestModeActive();
         }
 
+        ListenEvents();
+
         // Cache last, after the keys and test mode are set, so the first request uses them.
         AdBuddizBinding.CacheAds();
     }
 
     /// <summary>
-    /// Initialize does not call this; the handlers fire only after it is called.
+    /// Initialize calls this before its first cache; the handlers fire only after it is called.
     /// </summary>
     public virtual void ListenEvents()
     {

@@ -144,10 +144,10 @@ public class MenuJobTests : GameTest
     public void InterstitialsAlternateBetweenTheAdSourcesNeverShownFirst()
     {
         Start();
-        for (int i = 0; i < 6; ++i) DGB8UE_App.i.admob.TryToShowInterstitial();
-        Assert.Equal(new[] { "Interstitials: showing UnityAds", "Interstitials: showing AdBuddiz", "Interstitials: showing UnityAds" },
+        for (int i = 0; i < 8; ++i) DGB8UE_App.i.admob.TryToShowInterstitial();
+        Assert.Equal(new[] { "Interstitials: showing UnityAds", "Interstitials: showing AdBuddiz", "Interstitials: showing UnityAds", "Interstitials: showing AdBuddiz" },
             Host.log.Where(l => l.StartsWith("Interstitials: showing")));
-        Assert.True(Logged("AdBuddiz: ShowAd"));
+        Assert.Equal(2, Host.log.Count(l => l == "AdBuddiz: ShowAd"));
     }
 
     [Fact]

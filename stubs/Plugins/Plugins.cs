@@ -7,6 +7,11 @@ namespace UnityEngine
         {
             Advertisements.Advertisement.testMode = false;
             AdBuddizBinding.cached = false;
+            AdBuddizManager.didFailToShowAd = null;
+            AdBuddizManager.didCacheAd = null;
+            AdBuddizManager.didShowAd = null;
+            AdBuddizManager.didClick = null;
+            AdBuddizManager.didHideAd = null;
             GooglePlayGames.PlayGamesPlatform.DebugLogEnabled = false;
         }
     }
