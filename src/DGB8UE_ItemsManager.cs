@@ -92,11 +92,12 @@ public class DGB8UE_ItemsManager : MonoBehaviour,
 
 	#region IDGB8UE_ItemListener - Picked up Item
 	/// <summary>
-	/// Only player pickups add to the totals; other contacts just remove the item.
+	/// Only player pickups add to the totals and are told to the listeners; other contacts just
+	/// remove the item.
 	/// </summary>
 	public void OnPickedUp(DGB8UE_Item item, bool isPlayer)
 	{
-		if (isPlayer) AddItem(item);
+		if (isPlayer) { AddItem(item); _listeners.OnItemPickedUp(this); }
 	}
 	#endregion
 

@@ -57,14 +57,33 @@ public class DOAdBuddiz : DOAdmob
 
     /// <summary>
     /// Initialize calls this before its first cache; the handlers fire only after it is called.
+    /// Earlier handlers of this object are removed first, so a second call does not add them twice.
     /// </summary>
     public virtual void ListenEvents()
     {
+        UnlistenEvents();
         AdBuddizManager.didFailToShowAd += DidFailToShowAd;
         AdBuddizManager.didCacheAd += DidCacheAd;
         AdBuddizManager.didShowAd += DidShowAd;
         AdBuddizManager.didClick += DidClick;
         AdBuddizManager.didHideAd += DidHideAd;
+    }
+
+    /// <summary>
+    /// The plug-in's events are static, so a destroyed object unhooks its handlers here.
+    /// </summary>
+    public virtual void UnlistenEvents()
+    {
+        AdBuddizManager.didFailToShowAd -= DidFailToShowAd;
+        AdBuddizManager.didCacheAd -= DidCacheAd;
+        AdBuddizManager.didShowAd -= DidShowAd;
+        AdBuddizManager.didClick -= DidClick;
+        AdBuddizManager.didHideAd -= DidHideAd;
+    }
+
+    protected virtual void OnDestroy()
+    {
+        UnlistenEvents();
     }
 
     public virtual void DidFailToShowAd(string adBuddizError)

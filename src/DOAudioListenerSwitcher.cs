@@ -23,6 +23,13 @@ public class DOAudioListenerSwitcher : MonoBehaviour
             Initialize();
         }
     }
+    protected virtual void Start()
+    {
+        if (initState == EDOInitState.START)
+        {
+            Initialize();
+        }
+    }
     public void Initialize()
     {
         _InitializeRegistry();

@@ -14,7 +14,7 @@ public static class DOBuilder
 		__instGO.transform.localPosition = Vector3.zero;
 		__instGO.transform.localRotation = Quaternion.identity;
 
-		T __comp = __instGO.AddComponent<T>();
+		T __comp = __instGO.GetAdd<T>();
 		__comp.Build();
 
 		return __comp;

@@ -13,7 +13,7 @@ public class DOEncryptRegistryArray : DOEncryptRegistry
 
     public ushort GetArrayElement(int indx)
     {
-        if (_array[indx] == 32767)
+        if (_array[indx] == ushort.MaxValue)
         {
             return 0;
         }

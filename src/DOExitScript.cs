@@ -7,7 +7,7 @@ public class DOExitScript : MonoBehaviour {
 
 	#region Events
 
-	private void FixedUpdate () {
+	private void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape))
 			Application.Quit();
 	}

@@ -24,9 +24,7 @@ public class DOFunctionByKey : MonoBehaviour, IDOBuilder {
     /// </summary>
     public void CatchKey()
     {
-        // GetKey reports a held key, so the button fires on every frame while the key stays down,
-        // not once per press.
-        _isPressed |= Input.GetKey(_key);
+        _isPressed |= Input.GetKeyDown(_key);
     }
 
     public void CheckKey()

@@ -18,7 +18,7 @@ public class DOKeyController : MonoBehaviour {
 
 	private void FixedUpdate() { UpdatePressed(); }
 
-	private void Update() { CheckPressed(); }
+	private void Update() { UpdatePressed(); CheckPressed(); }
 
     /// <summary>
     /// Order matters: _isPressed and _keys are both built from the keys of _key2button, so it must
@@ -61,8 +61,8 @@ public class DOKeyController : MonoBehaviour {
 	{ if(!_isPressed.ContainsKey(key)) { return false; } return _isPressed[key]; }
 
 	/// <summary>
-	/// Flags are set here in FixedUpdate, then consumed and cleared in Update, so each flag clicks
-	/// its button at most once.
+	/// Flags are set here in FixedUpdate and again in Update, since a frame may run no FixedUpdate,
+	/// then consumed and cleared in Update, so each flag clicks its button at most once.
 	/// </summary>
 	protected virtual void UpdatePressed()
 	{

@@ -61,7 +61,7 @@ public class DOLineLoopedMotion : MonoBehaviour
 	protected void _InitializeAreas()
 	{
 		// 開始エリア
-		if(!_startArea.isInit) { _startArea.Initialize(this); }
+		if(_useStartArea && !_startArea.isInit) { _startArea.Initialize(this); }
 		// メインエリア
 		if(!_mainArea .isInit) { _mainArea .Initialize(this); }
 		// 生成エリア
@@ -88,7 +88,7 @@ public class DOLineLoopedMotion : MonoBehaviour
 		// An item outside the main area goes back to its factory. A replacement spawns only while
 		// initialized, so the count stays at _startNumber until Clear.
 		if (!IsValidPosition(checker.GetWorldPosition()))
-		{ Reset(checker); if(isInit) { Generate(); }}
+		{ Reset(checker); _items.Remove(checker); if(isInit) { Generate(); }}
 	}
 
 	public bool IsValidPosition(Vector3 worldPos)
@@ -202,7 +202,7 @@ public class DOLineLoopedMotion : MonoBehaviour
 	{
 		for (int i=0; i<_generateAreas.Length; ++i) { _generateAreas[i].Clear(); }
 		_mainArea.Clear();
-		_startArea.Clear();
+		if (_useStartArea) { _startArea.Clear(); }
 	}
 	
 	///////////////////////////////////////////////////////////////

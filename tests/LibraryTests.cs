@@ -59,6 +59,21 @@ public class LibraryTests : GameTest, IDGB8UE_ItemsGeneratorItemListener, IDOGOM
     }
 
     [Fact]
+    public void LoopedMotionWithoutAStartAreaStartsItsItemsInTheGenerateAreas()
+    {
+        var template = new GameObject("Cloud");
+        template.AddComponent<Rigidbody2D>().isKinematic = true;
+        template.AddComponent<DOLineLoopedMotionChecker>();
+        var go = new GameObject("Clouds");
+        var llm = Add<DOLineLoopedMotion>(go, "_useStartArea", false, "_mainArea", Add<DOLineLoopedMotionMainArea>(go),
+            "_generateAreas", new[] { Add<DOLineLoopedMotionGenerateArea>(go) }, "_factories", new[] { Pool(template) }, "_startNumber", 2);
+        llm.Initialize();
+        Assert.Equal(2, Object.FindObjectsOfType<DOLineLoopedMotionChecker>().Length);
+        llm.Clear();
+        Assert.Empty(Object.FindObjectsOfType<DOLineLoopedMotionChecker>());
+    }
+
+    [Fact]
     public void RegistryValueSurvivesANewObjectAndIsNotStoredAsPlainText()
     {
         var saved = Add<DOEncryptRegistry>(new GameObject("Best"), "_registryName", "best");
@@ -116,7 +131,7 @@ public class LibraryTests : GameTest, IDGB8UE_ItemsGeneratorItemListener, IDOGOM
         root.transform.position = new Vector3(5f, 0f, 0f);
         var creator = root.Build<DOGOCreator>("Creator");
         Assert.Equal(new Vector3(5f, 0f, 0f), creator.transform.position);
-        Assert.Same(creator.gameObject, root.Build<DOFunctionByKey>("Creator").gameObject);
+        Assert.Same(creator, root.Build<DOGOCreator>("Creator"));
 
         var location = Add<DOLocationable>(creator.gameObject, "_location", EDOLocation.LOCAL);
         location.SetPosition(new Vector3(1f, 2f, 0f));

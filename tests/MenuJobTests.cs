@@ -155,12 +155,17 @@ public class MenuJobTests : GameTest
     {
         Start();
         Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+        // A physics step every other frame, as at a high frame rate: the press comes in a frame without one.
+        Time.fixedDeltaTime = 0.04f;
         Host.PressKey(KeyCode.Return);
         Host.Frames(4);
         Assert.True(Game.gameObject.activeInHierarchy);
-        Host.PressKey(KeyCode.P);
-        Host.Frame();
+        int pauses = 0;
+        Object.FindObjectsOfType<Button>().First(b => b.name == "Pause").onClick.AddListener(() => pauses++);
+        Host.PressKey(KeyCode.P, 3);
+        Host.Frames(3);
         Assert.True(Game.isPause);
+        Assert.Equal(1, pauses);
         Host.PressKey(KeyCode.R);
         Host.Frame();
         Assert.False(Game.isPause);

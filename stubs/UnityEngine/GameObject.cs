@@ -115,8 +115,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Scripts. The host calls Awake, OnEnable, OnDisable, Start, FixedUpdate, Update and the physics
-    /// messages by name at any access level.
+    /// Scripts. The host calls Awake, OnEnable, OnDisable, Start, FixedUpdate, Update, OnDestroy and
+    /// the physics messages by name at any access level.
     /// </summary>
     public class MonoBehaviour : Behaviour
     {

@@ -80,7 +80,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) { return Host.keys.Contains(key); }
+        public static bool GetKey(KeyCode key) { return Host.held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Host.tap; }
     }
